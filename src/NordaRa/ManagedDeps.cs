@@ -46,6 +46,15 @@ namespace NordaRa
         }
 
         /// <summary>
+        /// Load a managed DLL from the deps directory, or null when it is not there.
+        /// </summary>
+        private Assembly Resolve(object sender, ResolveEventArgs args)
+        {
+            string path = depsDir_ + AssemblyName(args.Name) + ".dll";
+            return File.Exists(path) ? Assembly.LoadFrom(path) : null;
+        }
+
+        /// <summary>
         /// Call at the start to set up the DLL resolver.
         /// </summary>
         public static void Setup()
