@@ -1,5 +1,5 @@
 /**
- * @file managed_deps.cs
+ * @file ManagedDeps.cs
  *
  * @brief Manages the loading of managed DLL's from other locations.
  */
