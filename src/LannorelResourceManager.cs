@@ -24,23 +24,23 @@ internal sealed class LannorelResourceManager : System.Resources.ResourceManager
 		try {
 			// An exception from the host lookup, for example when it cannot be reached, falls
 			// through to the built-in resources below.
-			String str = Module1.at(name);
+			String hostString = Module1.at(name);
 			// A null or empty host result counts as not found, so the built-in text is used
 			// instead.
-			if (!String.IsNullOrEmpty(str)) {
+			if (!String.IsNullOrEmpty(hostString)) {
 				// Keeps this manager reachable until the lookup has returned.
 				GC.KeepAlive(this);
-				return str;
+				return hostString;
 			}
 
-			String str2 = this.m_inner.GetString(name, culture);
+			String builtInString = this.m_inner.GetString(name, culture);
 			GC.KeepAlive(this);
-			return str2;
+			return builtInString;
 		}
 		catch {
-			String str2 = this.m_inner.GetString(name, culture);
+			String builtInString = this.m_inner.GetString(name, culture);
 			GC.KeepAlive(this);
-			return str2;
+			return builtInString;
 		}
 	}
 }
